@@ -59,8 +59,8 @@ public class TextLives : MonoBehaviour
 
 	        		LivesAnt = gameController.lives;
 					text.text=string.Empty;
-	        		// Inclusive from 0, so this draws lives + 1 glyphs: 2 lives gives "CCC".
-	        		for (int i=0;i<=gameController.lives;i++)
+	        		// Starts at 1, so one glyph per life; 0 lives leaves the text empty.
+	        		for (int i=1;i<=gameController.lives;i++)
 		        	{
 						text.text+="C";
 					}
