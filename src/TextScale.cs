@@ -11,9 +11,8 @@ public class TextScale : MonoBehaviour
 		// Uses width only and runs once. At 1920 px wide the factor is 1.6, so size 20 becomes 32,
 		// rounded down.
 		float scaleFactorW = Screen.width / origW;
-		Text Text = GetComponent<Text>();
-		int TextSize = Text.fontSize;
-		int newSize = Mathf.FloorToInt(TextSize * scaleFactorW);
-		Text.fontSize = newSize;
+		Text text = GetComponent<Text>();
+		int newSize = Mathf.FloorToInt(text.fontSize * scaleFactorW);
+		text.fontSize = newSize;
 	}
 }
