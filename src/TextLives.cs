@@ -16,7 +16,7 @@ public class TextLives : MonoBehaviour
 	/// <summary>
 	/// Starts at -1 so the first poll after Start always draws, unless lives is -1.
 	/// </summary>
-	private int LivesAnt=-1;
+	private int lastLives=-1;
 
 	private float timeLapse = 0.5f;
 	
@@ -50,14 +50,14 @@ public class TextLives : MonoBehaviour
         {
         	if (show)
         	{
-	        	if (gameController.lives!=LivesAnt)
+	        	if (gameController.lives!=lastLives)
 	        	{
 					// Stops the pending hide so an older timer cannot blank the newly drawn value
 					// early.
 					if (hideRoutine != null)
 						StopCoroutine(hideRoutine);
 
-	        		LivesAnt = gameController.lives;
+	        		lastLives = gameController.lives;
 					text.text=string.Empty;
 	        		// Starts at 1, so one glyph per life; 0 lives leaves the text empty.
 	        		for (int i=1;i<=gameController.lives;i++)

@@ -16,7 +16,7 @@ public class TextPeople : MonoBehaviour
 	/// <summary>
 	/// Starts at -1 so the first poll after Start always draws, unless people is -1.
 	/// </summary>
-	private int PeopleAnt=-1;
+	private int lastPeople=-1;
 
 	private float timeLapse = 0.5f;
 	
@@ -49,14 +49,14 @@ public class TextPeople : MonoBehaviour
         {
         	if (show)
         	{
-	        	if (gameController.people!=PeopleAnt)
+	        	if (gameController.people!=lastPeople)
 	        	{
 					// Restarts the hide timer from this change so the new count stays up the full
 					// time seconds.
 					if (hideRoutine != null)
 						StopCoroutine(hideRoutine);
 
-	        		PeopleAnt = gameController.people;
+	        		lastPeople = gameController.people;
 					text.text=string.Empty;
 	        		// Starts at 1, so one glyph per person; 0 people leaves the text empty.
 	        		for (int i=1;i<=gameController.people;i++)

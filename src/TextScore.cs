@@ -16,7 +16,7 @@ public class TextScore : MonoBehaviour
 	/// <summary>
 	/// Starts at -1 so the first poll after Start always draws, unless score is -1.
 	/// </summary>
-	private int ScoreAnt=-1;
+	private int lastScore=-1;
 
 	private float timeLapse = 0.5f;
 	
@@ -50,14 +50,14 @@ public class TextScore : MonoBehaviour
         {
         	if (show) 
         	{
-	        	if (gameController.score!=ScoreAnt)
+	        	if (gameController.score!=lastScore)
 	        	{
 					// Stops the old timer so it cannot clear the new score before time seconds
 					// pass.
 					if (hideRoutine != null)
 						StopCoroutine(hideRoutine);
 
-	        		ScoreAnt = gameController.score;
+	        		lastScore = gameController.score;
 					text.text=gameController.score.ToString();
 					hideRoutine = HideAfterSeconds(time, this.gameObject);
 					StartCoroutine(hideRoutine);
