@@ -38,7 +38,7 @@ public class TextWeapons : MonoBehaviour
 				{
 					// Drops the first character of the name before matching. A name matching no
 					// case keeps the previous glyph.
-					string weapon=(m_PlayerEventHandler.CurrentWeaponName.Get()).Substring(1);
+					string weapon=m_PlayerEventHandler.CurrentWeaponName.Get().Substring(1);
 					if (weapon=="Shotgun")
 						text.text="(";
 					else if (weapon=="Pistol")
